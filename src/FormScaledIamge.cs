@@ -25,9 +25,9 @@ namespace ScalareFaraInterpolare
             // Incarcam imaginea in pictureBoxScaledImage
             pictureBoxScaledImage.Image = scaledImage;
 
-            // Widens the form only when the image is at least as wide; a narrower image leaves the
-            // width as designed.
-            if (scaledImage.Width >= this.Width)
+            // Shrinks the form to narrow images, while wider ones are reached through the
+            // auto-scrolling panel.
+            if (scaledImage.Width < this.Width)
                 this.Width = scaledImage.Width;
 
             // Shrinks the form to short images, while taller ones are reached through the

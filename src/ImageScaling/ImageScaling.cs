@@ -164,16 +164,16 @@ namespace ScalareFaraInterpolare.ImageScaling
                 iterator = iterator + (bmpScn - col);
             }
 
-            // Maps block coordinates back down to the target size; one ratio serves both axes
-            // because the block and the target share the same aspect ratio up to rounding, e.g.
-            // 129/150 = 0.86.
+            // Maps block coordinates back down to the target size: rows by the height ratio and
+            // columns by the width ratio, since rounding gives each axis its own, e.g. 129/150 = 0.86.
             float xDimRatio = (float)newHeigth / (float)xBlockDim;
+            float yDimRatio = (float)newWidth / (float)yBlockDim;
             for (int xBlockIt = 0; xBlockIt < xBlockDim; xBlockIt++)
             {
                 for (int yBlockIt = 0; yBlockIt < yBlockDim; yBlockIt++)
                 {
                     int x = Convert.ToInt32(xBlockIt * xDimRatio);
-                    int y = Convert.ToInt32(yBlockIt * xDimRatio);
+                    int y = Convert.ToInt32(yBlockIt * yDimRatio);
                     // Rounding can give an index equal to the target height or width, so those
                     // samples are dropped instead of written past the row.
                     if (x < scalBitmap.Height && y < scalBitmap.Width)
