@@ -113,8 +113,8 @@ namespace ScalareFaraInterpolare.ImageScaling
             if (exeedanceRatio < scalingFactor) exeedanceRatio = exeedanceRatio + 1;
             // Block rows follow image height and block columns follow width, e.g. a 100x50 image
             // at factor 2.3 gives a 150 by 300 block.
-            int xBlockDim = (int)(exeedanceRatio * bmp.Height);
-            int yBlockDim = (int)(exeedanceRatio * bmp.Width);
+            int xBlockDim = exeedanceRatio * bmp.Height;
+            int yBlockDim = exeedanceRatio * bmp.Width;
 
             /* Rezultatul de mai sus va fi salvat a un vector ca urmează:
                           ↓ xBlockDim
@@ -141,8 +141,6 @@ namespace ScalareFaraInterpolare.ImageScaling
             int height = bmp.Height;
             int width = bmp.Width;
 
-            int bmpScn = bmpdata.Stride;
-
             // Copiem datele fiiecărui pixel din imaginea originală
             // în componentele blocului
             int iterator = 0;
@@ -161,7 +159,7 @@ namespace ScalareFaraInterpolare.ImageScaling
                 }
                 // Skips the row padding, so iterator lands on the first byte of the next source
                 // row.
-                iterator = iterator + (bmpScn - col);
+                iterator = iterator + (bmpdata.Stride - col);
             }
 
             // Maps block coordinates back down to the target size: rows by the height ratio and
